@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameUIBase : MonoBehaviour {
+
+    public bool isShow { get { return gameObject.activeSelf; } }
+
+
+}
