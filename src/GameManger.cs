@@ -295,6 +295,7 @@ public class GameManger : MonoBehaviour {
 		GameOverUI.Show();
 		TaskManger.inter.Settlement();
 		SaveTopScore();
+		RateManger.AddNumber();
 
 		NativeManger.ReportScore(GameDate.gameScore);
 	}

@@ -21,6 +21,7 @@ public class GameUI : MonoBehaviour
         inter = this;
         backButton.onClick += backButton_OnClick;
         brakesButton.onPress += brakesButton_OnPress;
+        throttleButton.onPress += throttleButton_OnPress;
 
         n2oButton.onClick += n2oButton_OnClick;
 

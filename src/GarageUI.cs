@@ -132,11 +132,11 @@ public class GarageUI : MonoBehaviour
     {
         if (Application.isEditor)
         {
-            LoadingScene.LoadLevel("Game");
+            SceneSelectUI.Show();
         }
         else if (curShowCar.defulOpen || curShowCar.purchased)
         {
-            LoadingScene.LoadLevel("Game");
+            SceneSelectUI.Show();
         }
         else
         {

@@ -45,7 +45,7 @@ public class SceneSelectUI : MonoBehaviour {
         {
             EnvironmentSetting.environmentType = EnvironmentType.night;
         }
-        Application.LoadLevel("Game");
+        LoadingScene.LoadLevel("Game");
     }
 
     public static void Show()

@@ -17,6 +17,7 @@ public class StartUI : MonoBehaviour
         startGameButton.onClick += startGameButton_OnClick;
         topScoreButton.onClick += topScoreButton_OnClick;
         myGamesButton.onClick += myGamesButton_OnClick;
+        helpButton.onClick += helpButton_OnClick;
         soundOffButton.onClick += soundOffButton_OnClick;
         musiceOffButton.onClick += musiceOffButton_OnClick;
 

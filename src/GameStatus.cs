@@ -1,0 +1,6 @@
+public enum GameStatus {
+	WaitStart,
+	Countdown,
+	Gaming,
+	GameOver
+}

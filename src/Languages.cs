@@ -1,0 +1,6 @@
+public enum Languages {
+	Score,
+	store_BuySuccess,
+	store_GoldLack,
+	game_CarLock
+}

@@ -1,0 +1,6 @@
+public enum PropsType {
+	Gold,
+	N2O,
+	Invincible,
+	Magnet
+}

@@ -1,0 +1,5 @@
+public enum TasksType {
+	Distance,
+	Score,
+	Gold
+}
