@@ -79,7 +79,7 @@ public static class Program
         }
     }
 
-    // The level, every active label's text and slider's value, and what plays.
+    // The level, every active label's text and slider's value, and the audio playing.
     static void Show()
     {
         Console.WriteLine("level " + Application.loadedLevelName);
@@ -89,8 +89,8 @@ public static class Program
             var slider = go.GetComponent<UISlider>();
             if (label != null) Console.WriteLine("  " + Path(go.transform) + ": " + label.text);
             if (slider != null) Console.WriteLine("  " + Path(go.transform) + ": " + slider.value.ToString("0.00", CultureInfo.InvariantCulture));
-            var music = go.GetComponent<AudioSource>();
-            if (music != null && music.isPlaying && music.loop) Console.WriteLine("  music: " + music.clip.name);
+            foreach (var audio in go.GetComponents<AudioSource>())
+                if (audio.isPlaying) Console.WriteLine("  playing: " + audio.clip.name);
         }
     }
 

@@ -19,6 +19,7 @@ public class GooglePlayManager
 
     public void submitScoreById(string leaderboardId, int score)
     {
+        Console.WriteLine("Leaderboard " + leaderboardId + ": submitted " + score);
         if (!best.ContainsKey(leaderboardId) || score > best[leaderboardId]) best[leaderboardId] = score;
     }
 
