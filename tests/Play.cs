@@ -59,10 +59,10 @@ public static class Play
         return Put(ObjectPool.AddObject(ObjectType.Props, (GameObject)Resources.Load(prop), Vector3.zero), x, dz);
     }
 
-    public static void Crash()
+    public static string Crash()
     {
         Put(LoadScene.inter.getSceneCar[0].gameObject, GameManger.getCurCar.transform.position.x, 1);
-        Do("wait 0.1");
+        return Do("wait 0.1");
     }
 
     public static string Label(string path)

@@ -26,7 +26,7 @@ public class StartTests
         Assert.False(Play.Shown("HelpUI"));
 
         Assert.Contains("playing: StartMusice", Play.Do("show"));
-        Play.Do("click musiceOffButton", "click soundOffButton");
+        Play.Do("click musiceOffButton", "click soundOffButton", "wait 1");
         Assert.DoesNotContain("playing: StartMusice", Play.Do("show"));
         Play.Level("Garage");
         var shown = Play.Do("show");
