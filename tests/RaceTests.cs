@@ -153,4 +153,61 @@ public class RaceTests
         Play.Do("click GameOverUI/backButton");
         Assert.Equal("Garage", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void RatePromptOpensOnTheThirdFinishedRaceUntilRated()
+    {
+        Play.Do("rate DECLINED");
+        for (int i = 0; i < 3 && MobileNativeRateUs.open == null; i++)
+        {
+            Play.Race();
+            Play.Crash();
+        }
+        foreach (var answer in new[] { "DECLINED", "REMIND" })
+        {
+            Assert.NotNull(MobileNativeRateUs.open);
+            Play.Do("rate " + answer);
+            for (int race = 1; race <= 3; race++)
+            {
+                Play.Race();
+                Assert.Equal(race == 3, Play.Crash().Contains("Rate dialog: Like this game?"));
+            }
+        }
+        Play.Do("rate RATED");
+        Assert.Equal("True", PlayerPrefs.GetString("Rated"));
+        for (int race = 1; race <= 3; race++)
+        {
+            Play.Race();
+            Assert.DoesNotContain("Rate dialog", Play.Crash());
+        }
+    }
+
+    [Fact]
+    public void ViewScriptsFollowWhatTheyShow()
+    {
+        Play.Level("Garage");
+        var panel = GameObject.Find("panel").transform;
+        Assert.Equal(50, panel.localPosition.y);
+        ADManger.Hide();
+        Play.Do("wait 0.1");
+        Assert.Equal(0, panel.localPosition.y);
+        PlayerDate.playerGold = 5;
+        Play.Do("wait 0.1");
+        float x = GameObject.Find("goldIcon").transform.localPosition.x;
+        PlayerDate.playerGold = 5000;
+        Play.Do("wait 0.1");
+        Assert.Equal(x + 30, GameObject.Find("goldIcon").transform.localPosition.x);
+
+        var car = Play.Race();
+        Play.Do("wait 2");
+        Assert.Equal(213 * car.getMoveSpeed / GameSetting.car_maxMoveSpeed, Pointer(), 3);
+        Assert.Equal(car.transform.position.z - 10, Camera.main.transform.position.z, 2);
+        var model = Play.Put("Props/Gold", 20, 30).GetComponent<Props>().modelObj.transform;
+        var material = Engine.All().First(g => g.name == "ground").renderer.material;
+        float turned = model.localEulerAngles.y;
+        var offset = material.mainTextureOffset;
+        Play.Do("wait 5.1");
+        Assert.Equal(turned + 918, model.localEulerAngles.y, 1);
+        Assert.NotEqual(offset, material.mainTextureOffset);
+    }
 }
