@@ -23,7 +23,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { Escape, Mouse0 }
-    public enum RuntimePlatform { Android, IPhonePlayer }
+    public enum RuntimePlatform { Android }
     public enum SystemLanguage { English, Chinese }
 
     // Plays an Android phone; a level load takes effect at the end of the frame.
