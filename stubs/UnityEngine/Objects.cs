@@ -12,7 +12,7 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) { return !ReferenceEquals(o, null); }
 
-        public static void DontDestroyOnLoad(Object o) { Engine.kept.Add(o as GameObject ?? ((Component)o).gameObject); }
+        public static void DontDestroyOnLoad(Object o) { Engine.kept.Add((GameObject)o); }
 
         // Copies the object with its children and components; fields that point into the copied hierarchy point at the copy.
         public static Object Instantiate(Object original)
