@@ -38,11 +38,10 @@ public static class Program
                         Console.WriteLine("no active object named " + arg);
                         return;
                     }
-                    UICamera.hoveredObject = command == "release" ? null : go;
                     if (command != "release") go.SendMessage("OnPress", true);
                     if (command != "press") go.SendMessage("OnPress", false);
                     if (command == "click") go.SendMessage("OnClick", null);
-                    if (command == "click") UICamera.hoveredObject = null;
+                    UICamera.hoveredObject = command == "press" ? go : null;
                     break;
                 case "touch":
                 case "untouch":
