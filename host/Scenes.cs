@@ -29,6 +29,7 @@ public static class Scenes
             collider.isTrigger = true;
             collider.size = new Vector3(1.5f, 1.5f, 1.5f);
         }));
+        Asset("TasksLibrary", Make<TasksLibrary>("TasksLibrary"));
         foreach (var clip in new[] { "Musice/StartMusice", "Musice/GameMusice", "Sound/Countdown", "Sound/Go", "Sound/Gold", "Sound/N2O", "Sound/TipUI", "Sound/CarStartUp01" })
             Engine.assets[clip] = new AudioClip { name = clip.Split('/')[1], length = clip.StartsWith("Musice") ? 60 : 1 };
         var cars = Make<CarContainer>("CarContainer", c =>

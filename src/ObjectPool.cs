@@ -121,7 +121,7 @@ public class ObjectPool {
 
 	public static Road AddRoad(Road obj)
 	{
-		return AddRoad(obj,null);
+		return AddObject(ObjectType.Road,obj.gameObject).GetComponent<Road>();
 	}
 	
 	public static Road AddRoad(Road obj,Road parent)

@@ -32,6 +32,12 @@ public class Props : MonoBehaviour {
 	
 	void Update()
 	{
+		if(!playAnimation&&GameManger.getCurCar.transform.position.z-myTransform.position.z>20)
+		{
+			Init();
+			ObjectPool.HideObject(ObjectType.Props,gameObject);
+			return;
+		}
 		switch(propsType)
 		{
 		case PropsType.Gold:

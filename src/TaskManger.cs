@@ -19,6 +19,7 @@ public class TaskManger : MonoBehaviour {
 
                 DontDestroyOnLoad(obj);
                 _inter = obj.GetComponent<TaskManger>();
+                _inter.Init();
             }
             return _inter;
         }

@@ -12,8 +12,8 @@ public class UIMatchLabelSize : MonoBehaviour {
 	public float changesMul = 1;
 	// Use this for initialization
 	void Start () {
-		UpdatePos();
 		startPos = transform.localPosition;
+		UpdatePos();
 		posDir = startPos - new Vector3(targetPos.x, startPos.y, startPos.z);
 	}
 	

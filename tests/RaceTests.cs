@@ -59,6 +59,8 @@ public class RaceTests
         var traffic = LoadScene.inter.getSceneCar;
         Assert.True(traffic.Last().transform.position.z > car.position.z);
         Assert.InRange(traffic.Count, 1, 15);
+        while (GameDate.gameDistance < 1200) Play.Do("wait 1");
+        Assert.DoesNotContain(Engine.All(), g => g.GetComponent<Props>() != null && g.transform.position.z < car.position.z - 25);
         Assert.Equal(GameDate.gameStatus, GameStatus.Gaming);
     }
 
@@ -197,12 +199,17 @@ public class RaceTests
         PlayerDate.playerGold = 5000;
         Play.Do("wait 0.1");
         Assert.Equal(x + 30, GameObject.Find("goldIcon").transform.localPosition.x);
+        var icon = new GameObject();
+        icon.transform.localPosition = new Vector3(7, 0, 0);
+        icon.AddComponent<UIMatchLabelSize>().label = GameObject.Find("GarageUI/playerGold").GetComponent<UILabel>();
+        Play.Do("wait 0.1");
+        Assert.Equal(7, icon.transform.localPosition.x);
 
         var car = Play.Race();
         Play.Do("wait 2");
         Assert.Equal(213 * car.getMoveSpeed / GameSetting.car_maxMoveSpeed, Pointer(), 3);
         Assert.Equal(car.transform.position.z - 10, Camera.main.transform.position.z, 2);
-        var model = Play.Put("Props/Gold", 20, 30).GetComponent<Props>().modelObj.transform;
+        var model = Play.Put("Props/Gold", 20, 300).GetComponent<Props>().modelObj.transform;
         var material = Engine.All().First(g => g.name == "ground").renderer.material;
         float turned = model.localEulerAngles.y;
         var offset = material.mainTextureOffset;
