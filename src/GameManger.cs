@@ -128,7 +128,7 @@ public class GameManger : MonoBehaviour {
 	}
 	float magnetTime;
 	bool magnetFlash;
-	public static void DoManger()
+	public static void DoMagnet()
 	{
 		inter.magnetTime=Time.time;
 		Props.isMagnet=true;
