@@ -7,15 +7,15 @@ public class PlayerDate {
 	
 	public static void Load()
 	{
-		playerGold=PlayerPrefs.GetInt("PlayerGold");
-		bestScore=PlayerPrefs.GetInt("PlayerBestScore");
+		playerGold=PlayerPrefs.GetInt(SaveList.playerGold);
+		bestScore=PlayerPrefs.GetInt(SaveList.playerBestScore);
 
 	}
 	
 	public static void Save()
 	{
-		PlayerPrefs.SetInt("PlayerGold",playerGold);
-		PlayerPrefs.SetInt("PlayerBestScore",bestScore);
+		PlayerPrefs.SetInt(SaveList.playerGold,playerGold);
+		PlayerPrefs.SetInt(SaveList.playerBestScore,bestScore);
 	}
 	
 }
