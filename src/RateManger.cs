@@ -108,6 +108,5 @@ public class RateManger : MonoBehaviour {
 
                 break;
         }
-        string res = e.data.ToString();
     }
 }
