@@ -61,7 +61,7 @@ public class RaceTests
         Assert.InRange(traffic.Count, 1, 15);
         while (GameDate.gameDistance < 1200) Play.Do("wait 1");
         Assert.DoesNotContain(Engine.All(), g => g.GetComponent<Props>() != null && g.transform.position.z < car.position.z - 25);
-        Assert.Equal(GameDate.gameStatus, GameStatus.Gaming);
+        Assert.Equal(GameStatus.Gaming, GameDate.gameStatus);
     }
 
     [Fact]
