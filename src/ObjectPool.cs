@@ -116,7 +116,7 @@ public class ObjectPool {
 		{
 			Init();
 		}
-		obj.transform.parent=objectPool.gameObject.transform;
+		obj.transform.parent=objectPool.transform;
 	}
 
 	public static Road AddRoad(Road obj)
@@ -126,8 +126,7 @@ public class ObjectPool {
 	
 	public static Road AddRoad(Road obj,Road parent)
 	{
-		GameObject objTemp=AddObject(ObjectType.Road,obj.gameObject,parent.endPoint.position);
-		return objTemp.GetComponent<Road>();
+		return AddObject(ObjectType.Road,obj.gameObject,parent.endPoint.position).GetComponent<Road>();
 	}
 	
 	public static void HidRoad(Road obj)
