@@ -36,12 +36,12 @@ public class Road : MonoBehaviour{
     /// <summary>
     /// 添加一个链接道路
     /// </summary>
-    /// <param name="roadName"></param>
-    public void AddConnectRoad(Road roadName)
+    /// <param name="road"></param>
+    public void AddConnectRoad(Road road)
     {
-        if (!_connectRoads.Contains(roadName))
+        if (!_connectRoads.Contains(road))
         {
-            _connectRoads.Add(roadName);
+            _connectRoads.Add(road);
         }
         else
         {
@@ -59,10 +59,10 @@ public class Road : MonoBehaviour{
     /// <summary>
     /// 移除一个链接道路
     /// </summary>
-    /// <param name="roadName"></param>
-    public void RemoveConnectRoad(Road roadName)
+    /// <param name="road"></param>
+    public void RemoveConnectRoad(Road road)
     {
-        _connectRoads.Remove(roadName);
+        _connectRoads.Remove(road);
     }
     /// <summary>
     /// 移除所有链接道路
